@@ -113,6 +113,15 @@ namespace SelraNia.Server.ConfigurationManager
         }
 
         /// <summary>
+        /// Writes the element's values and returns the restarts they need; the base has nothing to
+        /// apply and returns null.
+        /// </summary>
+        public virtual ApplyResult Apply()
+        {
+            return null;
+        }
+
+        /// <summary>
         /// Every property change marks the panel dirty and forwards the element, not the panel, as
         /// sender.
         /// </summary>
