@@ -12,7 +12,7 @@ namespace SelraNia.Server.ConfigurationLibrary.ConfigurationElements
     public abstract class ConfigurationElementBase : IConfigurationElement
     {
         private readonly string m_SectionName;
-        protected readonly GlobalConfigurationElement m_Global;
+        private readonly GlobalConfigurationElement m_Global;
         private Dictionary<string, string> m_Values = new Dictionary<string, string>();
         private bool m_Enabled = true;
 
