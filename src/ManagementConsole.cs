@@ -352,11 +352,10 @@ namespace SelraNia.Server.ConfigurationManager
 						Application.DoEvents();
 
 						result = panel.Apply();
-						// A null result means the panel needs no restart, so the Finish status is
-						// not reported for it.
+						// A null result means the panel needs no restart; its Finish is still reported.
 						if (result == null)
 						{
-							continue;
+							result = new ApplyResult(false, false, false);
 						}
 
 						if (result.Restart.WebServer)

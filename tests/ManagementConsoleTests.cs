@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -102,6 +104,18 @@ namespace SelraNia.Server.ConfigurationManager.Tests
                 "Calculations Service Start", "Calculations Service Finish", "Process Bridge Start", "Process Bridge Finish", "All feartures Start" }, ProgressRows());
             Assert.Equal(new[] { "iisreset", "net stop SelraNiaDistribution", "net start SelraNiaDistribution", "net stop SelraNiaCalculations",
                 "net start SelraNiaCalculations", "net stop SelraNiaProcessBridge", "net start SelraNiaProcessBridge" }, StubCalls());
+        }
+
+        [Fact]
+        public void Apply_ReportsFinishForAPanelThatNeedsNoRestart()
+        {
+            var console = ShowConsole();
+            var panel = new ConfigurationElementPanel(Panel(console, 0).ConfigurationElement);
+
+            typeof(ManagementConsole).GetMethod("ApplyChanges", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(console, new object[] { new List<ConfigurationElementPanel> { panel }, new CancelEventArgs() });
+
+            Assert.Equal(new[] { "Apply", "Finish", "All feartures Start" }, ProgressRows());
         }
 
         [Fact]
