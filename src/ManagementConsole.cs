@@ -202,9 +202,9 @@ namespace SelraNia.Server.ConfigurationManager
 				panel.Changed += configurationTree1_ElementChanged;
 
 				//create tab page
-				var _tabPage = new TabPage("Test");
-				_tabPage.Controls.Add(panel);
-				tabControl1.TabPages.Add(_tabPage);
+				var tabPage = new TabPage("Test");
+				tabPage.Controls.Add(panel);
+				tabControl1.TabPages.Add(tabPage);
 				// The placeholder caption is replaced through index i, which equals the new page's
 				// index only while this loop is the sole source of tab pages.
 				tabControl1.TabPages[i].Text = panel.CategoryName;
@@ -339,7 +339,7 @@ namespace SelraNia.Server.ConfigurationManager
 				restartElementHelper.UpdateProgress += indicatorForm.UpdateStatus;
 
 				var result = new ApplyResult(false, false, false);
-				bool apply_error = false;
+				bool applyError = false;
 
 				foreach (var panel in panels)
 				{
@@ -383,7 +383,7 @@ namespace SelraNia.Server.ConfigurationManager
 						indicatorForm.UpdateStatus(panel.NodeName, UpdateType.Error, panelError.Message );
 						Application.DoEvents();
 
-						apply_error = true;
+						applyError = true;
 						e.Cancel = true;
 						break;
 					}
@@ -393,7 +393,7 @@ namespace SelraNia.Server.ConfigurationManager
 				{
 					// Restarts are accumulated across all panels and run once at the end, only
 					// when every panel applied without error.
-					if (!apply_error)
+					if (!applyError)
 					{
 						restartElementHelper.FeaturesRestart();
 						indicatorForm.UpdateStatus("All feartures", UpdateType.Start, null);
