@@ -28,7 +28,7 @@ namespace SelraNia.Server.ConfigurationManager
 		private IConfigurationElementFactory m_Factory = ConfigurationElementFactory.Instance;
 		private FeatureInfo featureInfo;
 		private Dictionary<Type, Type> m_ElementPanelTypes = new Dictionary<Type, Type>();
-		private List<Type> m_IndexedPanelTypes = new List<Type>();
+		private List<Type> m_IndexedElementTypes = new List<Type>();
 		private ProgressIndicatorForm indicatorForm;
 		private bool m_ignoreChangesCheck;
 
@@ -186,7 +186,7 @@ namespace SelraNia.Server.ConfigurationManager
 			m_ElementPanelTypes.Add(interfaceType, panelType);
 			// The concrete runtime type is stored, not the interface, because error messages carry
 			// the element instance and are matched by its GetType().
-			m_IndexedPanelTypes.Add(m_Factory.GetElement(interfaceType).GetType());
+			m_IndexedElementTypes.Add(m_Factory.GetElement(interfaceType).GetType());
 		}
 
 		protected virtual void CreatePanels()
@@ -421,7 +421,7 @@ namespace SelraNia.Server.ConfigurationManager
 
 		private int FindCurrentPanelIndex(Type elementType)
 		{
-			return m_IndexedPanelTypes.IndexOf(elementType);
+			return m_IndexedElementTypes.IndexOf(elementType);
 		}
 
 
