@@ -199,7 +199,7 @@ namespace SelraNia.Server.ConfigurationManager
 			{
 				var configurationElement = m_Factory.GetElement(pair.Key);
 				var panel = (ConfigurationElementPanel)Activator.CreateInstance(pair.Value, configurationElement);
-				panel.Changed += configurationTree1_ElementChanged;
+				panel.Changed += panel_Changed;
 
 				//create tab page
 				var tabPage = new TabPage("Test");
@@ -414,7 +414,7 @@ namespace SelraNia.Server.ConfigurationManager
 			}
 		}
 
-		private void configurationTree1_ElementChanged(object sender, EventArgs e)
+		private void panel_Changed(object sender, EventArgs e)
 		{
 			RefreshErrors();
 		}
