@@ -231,11 +231,11 @@ namespace SelraNia.Server.ConfigurationManager
 		{
 			var changedPanels = new List<ConfigurationElementPanel>();
 
-			foreach (var obj in tabControl1.TabPages)
+			foreach (TabPage tabPage in tabControl1.TabPages)
 			{
 				// Each tab page is assumed to hold exactly one control, the panel, at position 0,
 				// as CreatePanels builds it.
-				var panel = (ConfigurationElementPanel)((TabPage)obj).Controls[0];
+				var panel = (ConfigurationElementPanel)tabPage.Controls[0];
 				if (panel.HasChanges)
 				{
 					changedPanels.Add(panel);
