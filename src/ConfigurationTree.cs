@@ -60,9 +60,7 @@ namespace SelraNia.Server.ConfigurationManager
         {
             get
             {
-                TreeNode[] nodes = new TreeNode[m_Panels.Count];
-                m_Panels.Keys.CopyTo(nodes, 0);
-                return new List<TreeNode>(nodes);
+                return new List<TreeNode>(m_Panels.Keys);
             }
         }
 
